@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class Coinplacement : MonoBehaviour {
+	public Transform pudding1, pudding2, coinsPrefab;
+	public float dist;
+
+
+	// Use this for initialization
+	void Start () {
+
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		float angle;
+		// This is the sum of both positions; halving x and y gives the midpoint, e.g. x 0 and 600
+		// give 300.
+		Vector3 mid= pudding2.position + pudding1.position;
+		angle = Vector3.Angle (pudding1.position, pudding2.position);
+		// Which platform is higher flips the x offset's sign and the tilt direction.
+		if (pudding1.position.y > pudding2.position.y) {
+			coinsPrefab.position = new Vector3 (mid.x / 2 + dist, mid.y / 2 + dist, mid.z);
+			coinsPrefab.rotation = Quaternion.Euler (new Vector3 (0, 0, -angle/2));
+		}
+		else{
+			coinsPrefab.position = new Vector3 (mid.x / 2 - dist, mid.y /2 + dist, mid.z);
+			coinsPrefab.rotation = Quaternion.Euler (new Vector3 (0, 0, angle/2));
+		}
+	}
+}

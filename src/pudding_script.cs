@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class pudding_script : MonoBehaviour {
+	public Transform player;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+	void OnTriggerEnter()
+	{
+		// Landing freezes physics so the player can be carried around the platform.
+		player.rigidbody.useGravity=false;
+		player.rigidbody.isKinematic=true;
+	}
+	void OnTriggerStay(Collider collider)
+	{
+		// Carries the player around this platform's centre at 50 degrees per second.
+		player.RotateAround (transform.position, new Vector3(0,0,1), Time.deltaTime  * 50);
+	}
+}
