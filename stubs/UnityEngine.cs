@@ -64,7 +64,6 @@ namespace UnityEngine {
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new (a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator * (Vector3 a, float d) => new (a.x * d, a.y * d, a.z * d);
 
-
 		// 0 where a vector is zero.
 		public static float Angle (Vector3 from, Vector3 to) {
 			float lengths = MathF.Sqrt (Dot (from, from) * Dot (to, to));
