@@ -21,7 +21,9 @@ public class Scene {
 		game.pudding = platforms;
 		game.background = tiles;
 		for (int i = 0; i < 6; i++) {
-			platforms[i].gameObject.AddComponent<pudding_script> ().player = player;
+			pudding_script ride = platforms[i].gameObject.AddComponent<pudding_script> ();
+			ride.player = player;
+			ride.spin = i % 2 == 0 ? 50 : -50;
 		}
 		for (int i = 0; i < 3; i++) {
 			tiles[i].position = new (1280 * i, 0, 0);
@@ -41,12 +43,8 @@ public class Scene {
 	public void Frame () {
 		Send ("Update");
 		Rigidbody body = player.rigidbody;
-		if (body.isKinematic) {
-			body.velocity = default;
-		} else if (body.useGravity) {
-			body.velocity = body.velocity + new Vector3 (0, -9.81f, 0) * Time.deltaTime;
-		}
-		player.position = player.position + body.velocity * Time.deltaTime;
+		body.velocity = body.isKinematic ? default : body.velocity + new Vector3 (0, -9.81f, 0) * Time.deltaTime;
+		player.position += body.velocity * Time.deltaTime;
 		for (int i = 0; i < 6; i++) {
 			bool touching = Vector3.Distance (player.position, platforms[i].position) <= 100;
 			if (touching) {

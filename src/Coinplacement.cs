@@ -17,7 +17,7 @@ public class Coinplacement : MonoBehaviour {
 		// This is the sum of both positions; halving x and y gives the midpoint, e.g. x 0 and 600
 		// give 300.
 		Vector3 mid= pudding2.position + pudding1.position;
-		angle = Vector3.Angle (pudding1.position, pudding2.position);
+		angle = Vector3.Angle (Vector3.right, pudding2.position - pudding1.position);
 		// Which platform is higher flips the x offset's sign and the tilt direction.
 		if (pudding1.position.y > pudding2.position.y) {
 			coinsPrefab.position = new Vector3 (mid.x / 2 + dist, mid.y / 2 + dist, mid.z);

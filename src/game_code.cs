@@ -19,7 +19,7 @@ public class game_code : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		instantiation ();
-		if(Input.GetMouseButtonUp(0))
+		if(Input.GetMouseButtonUp(0) && player.rigidbody.isKinematic)
 		{
 			// Detaching from the platform and re-enabling physics lets the impulse launch the
 			// player.

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class pudding_script : MonoBehaviour {
 	public Transform player;
+	public float spin = 50;
 	// Use this for initialization
 	void Start () {
 		
@@ -19,7 +20,7 @@ public class pudding_script : MonoBehaviour {
 	}
 	void OnTriggerStay(Collider collider)
 	{
-		// Carries the player around this platform's centre at 50 degrees per second.
-		player.RotateAround (transform.position, new Vector3(0,0,1), Time.deltaTime  * 50);
+		// Carries the player around this platform's centre at its spin in degrees per second.
+		player.RotateAround (transform.position, new Vector3(0,0,1), Time.deltaTime  * spin);
 	}
 }

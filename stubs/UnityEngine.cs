@@ -36,7 +36,7 @@ namespace UnityEngine {
 
 		public void SendMessage (string name, object value = null) {
 			foreach (Component component in components) {
-				MethodInfo method = component.GetType ().GetMethod (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				MethodInfo method = component.GetType ().GetMethod (name, BindingFlags.Instance | BindingFlags.NonPublic);
 				method?.Invoke (component, method.GetParameters ().Length == 0 ? null : new[] { value });
 			}
 		}
@@ -51,31 +51,28 @@ namespace UnityEngine {
 
 		public void RotateAround (Vector3 point, Vector3 axis, float angle) {
 			Quaternion turn = Quaternion.Euler (axis * angle);
-			position = point + turn * (position + point * -1);
+			position = point + turn * (position - point);
 			rotation.angle += turn.angle;
 		}
 	}
 
 	public struct Vector3 {
 		public float x, y, z;
-		public static Vector3 up = new (0, 1, 0);
+		public static Vector3 up = new (0, 1, 0), right = new (1, 0, 0);
 
 		public Vector3 (float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new (a.x + b.x, a.y + b.y, a.z + b.z);
+		public static Vector3 operator - (Vector3 a, Vector3 b) => a + b * -1;
 		public static Vector3 operator * (Vector3 a, float d) => new (a.x * d, a.y * d, a.z * d);
 
-		// 0 where a vector is zero.
-		public static float Angle (Vector3 from, Vector3 to) {
-			float lengths = MathF.Sqrt (Dot (from, from) * Dot (to, to));
-			return lengths == 0 ? 0 : MathF.Acos (Math.Clamp (Dot (from, to) / lengths, -1, 1)) * 180 / MathF.PI;
-		}
+		public static float Angle (Vector3 from, Vector3 to) => MathF.Acos (Math.Clamp (Dot (from, to) / MathF.Sqrt (Dot (from, from) * Dot (to, to)), -1, 1)) * 180 / MathF.PI;
 
 		static float Dot (Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-		public static float Distance (Vector3 a, Vector3 b) => MathF.Sqrt (Dot (a + b * -1, a + b * -1));
+		public static float Distance (Vector3 a, Vector3 b) => MathF.Sqrt (Dot (a - b, a - b));
 		public override string ToString () => $"({x:F1}, {y:F1}, {z:F1})";
 	}
 
-	// Only the angle about z, in degrees: the scripts turn about z alone.
+	// Only an angle about z, in degrees: the scripts turn only about z.
 	public struct Quaternion {
 		public float angle;
 		public static Quaternion Euler (Vector3 euler) => new () { angle = euler.z };
@@ -93,7 +90,7 @@ namespace UnityEngine {
 		public Vector3 velocity;
 
 		// The mass is 1.
-		public void AddRelativeForce (Vector3 force, ForceMode mode) => velocity = velocity + transform.rotation * force;
+		public void AddRelativeForce (Vector3 force, ForceMode mode) => velocity += transform.rotation * force;
 	}
 
 	public static class Input {
@@ -106,7 +103,6 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		static System.Random random = new ();
-		public static int Range (int min, int max) => random.Next (min, max);
+		public static int Range (int min, int max) => System.Random.Shared.Next (min, max);
 	}
 }

@@ -27,11 +27,11 @@ public class GameTests {
 		scene.platforms[0].position = new (0, 200, 10);
 		scene.Frame ();
 		Assert.Equal (new Vector3 (320, 120, 10), scene.coins.position);
-		Assert.Equal (-45, scene.coins.rotation.angle);
+		Assert.Equal (-9.23, scene.coins.rotation.angle, 2);
 		scene.platforms[0].position = new (0, -200, 10);
 		scene.Frame ();
 		Assert.Equal (new Vector3 (280, -80, 10), scene.coins.position);
-		Assert.Equal (45, scene.coins.rotation.angle);
+		Assert.Equal (9.23, scene.coins.rotation.angle, 2);
 	}
 
 	[Fact]
@@ -46,6 +46,8 @@ public class GameTests {
 		Assert.NotNull (scene.player.parent);
 		scene.player.rotation.angle = -90;
 		Input.mouseButtonUp = true;
+		scene.Frame ();
+		// In the air, a second release adds nothing.
 		scene.Frame ();
 		Input.mouseButtonUp = false;
 		Assert.Null (scene.player.parent);
@@ -78,7 +80,7 @@ public class GameTests {
 		for (int i = 0; i < 90; i++) {
 			scene.Frame ();
 		}
-		// A quarter turn in 90 frames.
-		Assert.Equal (501, scene.player.position.x, 0.01);
+		// A quarter turn in 90 frames, clockwise as platform 1 spins.
+		Assert.Equal (699, scene.player.position.x, 0.01);
 	}
 }
