@@ -21,6 +21,6 @@ public class pudding_script : MonoBehaviour {
 	void OnTriggerStay(Collider collider)
 	{
 		// Carries the player around this platform's centre at its spin in degrees per second.
-		player.RotateAround (transform.position, new Vector3(0,0,1), Time.deltaTime  * spin);
+		player.RotateAround (transform.position, Vector3.forward, Time.deltaTime  * spin);
 	}
 }

@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine, not Unity: what src/ and the example call.
+// A stand-in for the Unity engine: only what src/ and the example call.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -58,7 +58,7 @@ namespace UnityEngine {
 
 	public struct Vector3 {
 		public float x, y, z;
-		public static Vector3 up = new (0, 1, 0), right = new (1, 0, 0);
+		public static Vector3 up = new (0, 1, 0), right = new (1, 0, 0), forward = new (0, 0, 1);
 
 		public Vector3 (float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new (a.x + b.x, a.y + b.y, a.z + b.z);
